@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class BgChanger : MonoBehaviour {
+	public GameObject bgPlane;
+	public GameObject bgPlane4s;
+	public static bool tyoe4sFlg = false;
+	void Awake () {
+		ImobileIconController.setIconViewEnabled(1234567899,false);
+
+		float height = Screen.height;
+		float width  = Screen.width;
+		// Only an exact 3:2 screen, e.g. height 640 and width 960, switches to bgPlane4s and sets
+		// the static flag.
+		float buff = 3*height / 2;
+		if (buff == width) {
+			bgPlane.active = false;
+			bgPlane4s.active = true;
+			tyoe4sFlg = true;
+		}
+	}
+}

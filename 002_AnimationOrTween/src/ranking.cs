@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class ranking : MonoBehaviour {
+
+	public Texture onTexture;
+	public Texture offTexture;
+	private bool btn_f;
+	RaycastHit hit = new RaycastHit ();
+	Ray ray = new Ray();
+	
+	// Use this for initialization
+	void Start () {
+		gameObject.renderer.material.mainTexture = offTexture;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+		
+		if(Physics.Raycast(ray,out hit,100)){
+			// Press swaps to the pressed texture; a release here opens the plugin scoreboard.
+			if (hit.transform.gameObject.name == "RankingButton"){
+				if(Input.GetMouseButtonDown(0)){
+					gameObject.renderer.material.mainTexture = onTexture;
+					btn_f = true;
+				}
+				if(Input.GetMouseButtonUp(0) && btn_f){
+					AndroidJavaClass c2 = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
+				    AndroidJavaClass jc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject jo2 = jc2.GetStatic<AndroidJavaObject>("currentActivity");
+					// The scoreboard call takes the current activity and a package name.
+					c2.CallStatic("showScoreBoard", jo2, "com.example.app");
+
+					// No scene loads here, so the texture and press flag must be reset by hand.
+					gameObject.renderer.material.mainTexture = offTexture;
+					btn_f = false;
+				}
+			}else{
+				// Pointing at another collider cancels the press.
+				gameObject.renderer.material.mainTexture = offTexture;
+				btn_f = false;
+			}
+		}
+	}
+}
