@@ -36,16 +36,17 @@ public class DynamicNumber : MonoBehaviour {
 			// Loads material numberN for digit N; the as cast yields null if it is missing.
 			Material mate = Resources.Load("Materials/DynamicNumber/number"+Mathf.Floor(wk)) as Material;
 
-			// Sprites are cached by digit index, so later calls reuse them and only swap material
-			// and scale.
+			// Digits run leftward, each 10 × scale.x left of the previous one.
+			float k = numberPosition.x - numberScale.x*10.0f*i;
+			// Sprites are cached by digit index, so later calls reuse them and only swap material,
+			// position and scale.
 			GameObject numberObj = (GameObject)numberTable[i.ToString()];
 			if(numberObj == null){
 				GameObject instance = Resources.Load("Prefab/number") as GameObject;
-				// Digits run leftward, each 10 × scale.x left of the previous one.
-				float k = numberPosition.x - numberScale.x*10.0f*i;
 				numberObj = Instantiate(instance, new Vector3(k, numberPosition.y, numberPosition.z),Quaternion.Euler(90.0f, 180.0f, 0.0f)) as GameObject;
 				numberTable.Add(i.ToString(),numberObj);
 			}
+			numberObj.transform.position = new Vector3(k, numberPosition.y, numberPosition.z);
 
 			numberObj.renderer.material = mate;
 			numberObj.transform.localScale = numberScale;
