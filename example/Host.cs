@@ -69,8 +69,10 @@ public static class Host {
 	}
 
 	// Every scene's camera at z = -50 with size 320: at 1136 x 640, screen (x, y) sees world (x - 568, y - 320).
+	// The backgrounds have boxes: pointing off a button onto them cancels its press.
 	static void Title () {
 		MainCamera(0, 0);
+		Box(Plane("Background", 0, 0, 40, null, "bg_title"), 1136, 640, 10);
 		start play = Box(Plane("PlayButton", 0, -100, 0, null, null), 200, 60, 10).AddComponent<start>();
 		play.onTexture = Art("play_on");
 		play.offTexture = Art("play_off");
@@ -105,8 +107,8 @@ public static class Host {
 		back.onTexture = Art("title_on");
 		back.offTexture = Art("title_off");
 		BgChanger changer = new GameObject("BgChanger").AddComponent<BgChanger>();
-		changer.bgPlane = Plane("BgPlane", 0, 0, 20, null, "bg_description");
-		changer.bgPlane4s = Plane("BgPlane4s", 0, 0, 20, null, "bg_description_4s");
+		changer.bgPlane = Box(Plane("BgPlane", 0, 0, 40, null, "bg_description"), 1136, 640, 10);
+		changer.bgPlane4s = Box(Plane("BgPlane4s", 0, 0, 40, null, "bg_description_4s"), 1136, 640, 10);
 		changer.bgPlane4s.active = false;
 		new GameObject("AndroidBackBtn").AddComponent<AndroidBackBtn>();
 	}
