@@ -47,6 +47,7 @@ void OnTriggerEnter(Collider collision){
 			gameObject.renderer.material.mainTexture = Resources.Load("Textures/CharaA/chara"+targetNo+"_b") as Texture;	
 		}
 		audio.Play ();
+		StartCoroutine(damege(hitterObj));
 	}
 
 	//次のポジションに移動するメソッド
