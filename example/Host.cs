@@ -141,7 +141,7 @@ public static class Host {
 		GameObject moveObject = new GameObject("MoveObject");
 		MoveController mover = moveObject.AddComponent<MoveController>();
 		moveObject.AddComponent<Timer>();
-		GameObject hitter = Box(Plane("Hitter", -400, -364.7146f, 0, moveObject, null), 60, 320, 20);
+		GameObject hitter = Box(Plane("Hitter", -400, -364.7146f, 0, moveObject, "Textures/player3"), 60, 320, 20);
 		hitter.tag = "hitter";
 		hitter.renderer.enabled = false;
 		hitter.AddComponent<Hitter>();
@@ -155,7 +155,7 @@ public static class Host {
 		player.gameObject.AddComponent<AudioSource>();
 		player.chargeClip = Sound("charge");
 		player.shotClip = Sound("shot");
-		Plane("Chara", 0, 0, 0, player.gameObject, null);
+		Plane("Chara", 0, 0, 0, player.gameObject, "Textures/player1");
 		Plane("PlayGuidance", 150, 0, 0, player.gameObject, "guidance");
 
 		Camera ui = Camera("UICamera", 0, 3000);
