@@ -2,6 +2,7 @@
 // written from the game's calls. A tween is a component on its target, eased linearly.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
@@ -48,7 +49,7 @@ public class iTween : MonoBehaviour {
 	}
 
 	private static iTween[] Tweens (GameObject target) {
-		return Array.ConvertAll(target.components.FindAll(c => c is iTween).ToArray(), c => (iTween)c);
+		return target.components.OfType<iTween>().ToArray();
 	}
 
 	// Sends the current value each frame, the last one exactly to, then oncomplete, then ends.

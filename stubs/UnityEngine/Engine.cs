@@ -21,7 +21,7 @@ namespace UnityEngine {
 			return objects.FindAll(g => g.live);
 		}
 
-		private static List<T> Live<T> () where T : Component {
+		internal static List<T> Live<T> () where T : Component {
 			List<T> found = new List<T>();
 			foreach (GameObject g in Live()) {
 				foreach (Component component in g.components) {
@@ -130,16 +130,14 @@ namespace UnityEngine {
 		public static bool Raycast (Ray ray, out RaycastHit hit, float distance) {
 			hit = new RaycastHit();
 			float nearest = distance;
-			foreach (GameObject g in Engine.Live()) {
-				Collider box = g.GetComponent<Collider>();
-				if (box == null) continue;
-				Vector3 centre = g.transform.position, size = g.transform.localScale;
+			foreach (Collider box in Engine.Live<Collider>()) {
+				Vector3 centre = box.transform.position, size = box.transform.localScale;
 				float along = Math.Max(0, centre.z - size.z / 2 - ray.origin.z);
 				if (Math.Abs(centre.x - ray.origin.x) * 2 <= size.x && Math.Abs(centre.y - ray.origin.y) * 2 <= size.y
 				    && centre.z + size.z / 2 >= ray.origin.z && along <= nearest) {
 					nearest = along;
 					hit.collider = box;
-					hit.transform = g.transform;
+					hit.transform = box.transform;
 				}
 			}
 			return hit.collider != null;

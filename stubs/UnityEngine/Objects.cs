@@ -242,16 +242,19 @@ namespace UnityEngine {
 			return 2 * orthographicSize / (rect.height * Screen.height);
 		}
 
+		// The screen point at the middle of the viewport, which sees the camera's own position.
+		private Vector3 Middle () {
+			return new Vector3(Screen.width * (rect.x + rect.width / 2), Screen.height * (rect.y + rect.height / 2), 0);
+		}
+
 		public Vector3 ScreenToWorldPoint (Vector3 point) {
-			Vector3 centre = transform.position;
-			float middleX = Screen.width * (rect.x + rect.width / 2), middleY = Screen.height * (rect.y + rect.height / 2);
-			return new Vector3(centre.x + (point.x - middleX) * UnitsPerPixel(), centre.y + (point.y - middleY) * UnitsPerPixel(), centre.z + point.z);
+			Vector3 centre = transform.position, middle = Middle();
+			return new Vector3(centre.x + (point.x - middle.x) * UnitsPerPixel(), centre.y + (point.y - middle.y) * UnitsPerPixel(), centre.z + point.z);
 		}
 
 		public Vector3 WorldToScreenPoint (Vector3 point) {
-			Vector3 centre = transform.position;
-			float middleX = Screen.width * (rect.x + rect.width / 2), middleY = Screen.height * (rect.y + rect.height / 2);
-			return new Vector3(middleX + (point.x - centre.x) / UnitsPerPixel(), middleY + (point.y - centre.y) / UnitsPerPixel(), point.z - centre.z);
+			Vector3 centre = transform.position, middle = Middle();
+			return new Vector3(middle.x + (point.x - centre.x) / UnitsPerPixel(), middle.y + (point.y - centre.y) / UnitsPerPixel(), point.z - centre.z);
 		}
 
 		public Ray ScreenPointToRay (Vector3 point) {
