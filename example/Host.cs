@@ -1,17 +1,19 @@
 // The example host: does the Unity player's part and no more. It builds each scene's objects with
 // the names, tags and Inspector values the scripts use, starts in Title, runs frames of 1/30 s and
-// reads commands from standard input. Arguments: a random seed, then a screen width and height.
+// reads commands from standard input. Arguments: a random seed, a screen width and height, a platform.
 using System;
 using UnityEngine;
 
 public static class Host {
 	public static void Main (string[] args) {
-		Begin(args.Length > 0 ? int.Parse(args[0]) : 0, args.Length > 2 ? int.Parse(args[1]) : 1136, args.Length > 2 ? int.Parse(args[2]) : 640);
+		Begin(args.Length > 0 ? int.Parse(args[0]) : 0, args.Length > 2 ? int.Parse(args[1]) : 1136, args.Length > 2 ? int.Parse(args[2]) : 640,
+			args.Length > 3 ? (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[3]) : RuntimePlatform.Android);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) Do(line);
 	}
 
-	public static void Begin (int seed, int width, int height) {
+	public static void Begin (int seed, int width, int height, RuntimePlatform platform = RuntimePlatform.Android) {
+		Application.platform = platform;
 		UnityEngine.Random.seed = seed;
 		Screen.width = width;
 		Screen.height = height;

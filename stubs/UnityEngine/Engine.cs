@@ -88,7 +88,12 @@ namespace UnityEngine {
 		internal static bool Call (Component component, string methodName, params object[] args) {
 			MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (method == null) return false;
-			method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : args, null);
+			try {
+				method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : args, null);
+			} catch (Exception e) {
+				// As in the engine, a script's exception is logged and the frame goes on.
+				Console.WriteLine("exception " + e.Message);
+			}
 			return true;
 		}
 

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's platform services (UnityEngine): input set by the host, scene
 // loads, assets read from 002_AnimationOrTween/Resources, saved prefs, and the Android plugin bridge,
-// which only prints its calls (the ad and ranking services are not rebuilt).
+// which only prints its calls (the ad and ranking services are not rebuilt) and, as in the engine,
+// throws on any other platform.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +10,7 @@ using System.Linq;
 namespace UnityEngine {
 	public enum KeyCode { None, Escape, Menu, Home }
 
-	public enum RuntimePlatform { Android }
+	public enum RuntimePlatform { Android, IPhonePlayer }
 
 	// Set by the host before a frame; a press, release or key lasts that frame.
 	public static class Input {
@@ -37,10 +38,8 @@ namespace UnityEngine {
 	public static class Application {
 		public static string loadedLevelName;
 
-		// The stand-in is the phone.
-		public static RuntimePlatform platform {
-			get { return RuntimePlatform.Android; }
-		}
+		// The phone the host plays.
+		public static RuntimePlatform platform = RuntimePlatform.Android;
 
 		// Takes effect at the end of the frame.
 		public static void LoadLevel (string name) {
@@ -90,11 +89,15 @@ namespace UnityEngine {
 		}
 	}
 
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		protected string name;
 
 		public AndroidJavaObject (string name) {
 			this.name = name;
+		}
+
+		// Holds no Java reference to release here.
+		public void Dispose () {
 		}
 
 		public override string ToString () {
@@ -104,6 +107,7 @@ namespace UnityEngine {
 
 	public class AndroidJavaClass : AndroidJavaObject {
 		public AndroidJavaClass (string className) : base(className) {
+			if (Application.platform != RuntimePlatform.Android) throw new Exception("AndroidJavaClass is only supported on Android");
 		}
 
 		public T GetStatic<T> (string fieldName) where T : AndroidJavaObject {
