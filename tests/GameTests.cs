@@ -107,6 +107,10 @@ public class GameTests {
 		Assert.Equal(1, Count("enableAdIcon(com.unity3d.player.UnityPlayer.currentActivity, 1234567899, False)"));
 		Do("press 480 70", "release");
 		Assert.Equal("Title", Application.loadedLevelName);
+		// The 3:2 phone that is not Android has no icon ad, and still gets the 4s plane.
+		Host.Begin(7, 960, 640, RuntimePlatform.IPhonePlayer);
+		Do("press 480 140", "release", "wait 0.1");
+		Assert.NotNull(Find("BgPlane4s"));
 		Host.Begin(7, 1136, 640);
 		Do("press 568 140", "release", "wait 0.1");
 		Assert.NotNull(Find("BgPlane"));

@@ -5,7 +5,8 @@ public class BgChanger : MonoBehaviour {
 	public GameObject bgPlane4s;
 	public static bool tyoe4sFlg = false;
 	void Awake () {
-		ImobileIconController.setIconViewEnabled(1234567899,false);
+		if (Application.platform == RuntimePlatform.Android)
+			ImobileIconController.setIconViewEnabled(1234567899,false);
 
 		float height = Screen.height;
 		float width  = Screen.width;
