@@ -243,7 +243,10 @@ public class GameTests {
 	[Fact]
 	public void ResultButtonsLoadPlayAndTitle () {
 		Launch(7, false);
-		Do("wait 3", "press 768 70");
+		// A press that moves onto the other button loads nothing.
+		Do("wait 3", "press 368 70", "move 768 70", "release");
+		Assert.Equal("Result", Application.loadedLevelName);
+		Do("press 768 70");
 		Assert.Equal("retry_on", Texture("RetryButton"));
 		Do("release");
 		Assert.Equal("Play", Application.loadedLevelName);

@@ -24,6 +24,7 @@ public class UIButtonAction : MonoBehaviour {
 	
 	//ボタンのフラグ
 	private bool btn_f;
+	private bool retryBtn_f;
 	//クリックした場所を調べる
 	private RaycastHit hit = new RaycastHit();
 	private Ray ray = new Ray();
@@ -69,10 +70,10 @@ public class UIButtonAction : MonoBehaviour {
 				if(Input.GetMouseButtonDown(0)){
 					//タッチで色の変化
 					retryBtn.renderer.material.mainTexture = onTextureRetry;
-					btn_f = true;
+					retryBtn_f = true;
 				}
 				//クリック終了
-				if(Input.GetMouseButtonUp(0) && btn_f){
+				if(Input.GetMouseButtonUp(0) && retryBtn_f){
 					//ステージのリセット
 					Application.LoadLevel("Play");
 				}
@@ -83,7 +84,7 @@ public class UIButtonAction : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0)){
 			// Cleared after the button checks, so a release on a button is seen before the flag
 			// resets.
-			btn_f = false;
+			btn_f = retryBtn_f = false;
 			//ボタンの背景を再度黒に戻す
 			titleBtn.renderer.material.mainTexture = offTextureTitle;
 			//ボタンの背景を再度黒に戻す
