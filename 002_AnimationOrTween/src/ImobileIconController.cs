@@ -24,5 +24,8 @@ public class ImobileIconController : MonoBehaviour {
 		AndroidJavaClass jc3 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo3= jc3.GetStatic<AndroidJavaObject>("currentActivity");
 		c3.CallStatic("enableAdIcon",jo3,viewId,enable);
+		jo3.Dispose();
+		jc3.Dispose();
+		c3.Dispose();
 	}
 }
