@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's platform services (UnityEngine): input set by the host, scene
-// loads, assets read from 002_AnimationOrTween/Resources, saved prefs, and the Android plugin bridge,
+// loads, assets read from Assets/Resources, saved prefs, and the Android plugin bridge,
 // which only prints its calls (the ad and ranking services are not rebuilt) and, as in the engine,
 // throws on any other platform.
 using System;
