@@ -23,32 +23,31 @@ public class DynamicNumber : MonoBehaviour {
 	}
 
 	public void dispDynamicNumber(int score){
-		string ary_score;
-		ary_score = score.ToString();
-		int number_length = ary_score.Length;
+		string scoreText;
+		scoreText = score.ToString();
+		int number_length = scoreText.Length;
 
 		for (int i = 0; i < number_length; i++) {
-			float wkint = (float)i;
 			// Digit i counted from the right, e.g. score 352, i=1: 352 % 100 / 10 = 5.2, floored
 			// to 5.
-			float wk = score % Mathf.Pow(10, wkint+1) / Mathf.Pow(10, wkint);
+			float digit = score % Mathf.Pow(10, i+1) / Mathf.Pow(10, i);
 
 			// Loads material numberN for digit N; the as cast yields null if it is missing.
-			Material mate = Resources.Load("Materials/DynamicNumber/number"+Mathf.Floor(wk)) as Material;
+			Material material = Resources.Load("Materials/DynamicNumber/number"+Mathf.Floor(digit)) as Material;
 
 			// Digits run leftward, each 10 × scale.x left of the previous one.
-			float k = numberPosition.x - numberScale.x*10.0f*i;
+			float x = numberPosition.x - numberScale.x*10.0f*i;
 			// Sprites are cached by digit index, so later calls reuse them and only swap material,
 			// position and scale.
 			GameObject numberObj = (GameObject)numberTable[i.ToString()];
 			if(numberObj == null){
-				GameObject instance = Resources.Load("Prefab/number") as GameObject;
-				numberObj = Instantiate(instance, new Vector3(k, numberPosition.y, numberPosition.z),Quaternion.Euler(90.0f, 180.0f, 0.0f)) as GameObject;
+				GameObject prefab = Resources.Load("Prefab/number") as GameObject;
+				numberObj = Instantiate(prefab, new Vector3(x, numberPosition.y, numberPosition.z),Quaternion.Euler(90.0f, 180.0f, 0.0f)) as GameObject;
 				numberTable.Add(i.ToString(),numberObj);
 			}
-			numberObj.transform.position = new Vector3(k, numberPosition.y, numberPosition.z);
+			numberObj.transform.position = new Vector3(x, numberPosition.y, numberPosition.z);
 
-			numberObj.renderer.material = mate;
+			numberObj.renderer.material = material;
 			numberObj.transform.localScale = numberScale;
 			numberObj.tag = numberTag;
 		}
@@ -59,8 +58,8 @@ public class DynamicNumber : MonoBehaviour {
 	/// </summary>
 	public void dynamicNumberAllDestroy(string tag){
 		if (GameObject.FindGameObjectsWithTag (tag) != null) {
-			GameObject[] prefab = GameObject.FindGameObjectsWithTag (tag);
-			foreach (GameObject obj in prefab) {
+			GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag (tag);
+			foreach (GameObject obj in taggedObjects) {
 				Destroy (obj);
 			}
 		}
