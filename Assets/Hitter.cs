@@ -83,7 +83,7 @@ public class Hitter : MonoBehaviour {
 				Vector3 diff = MousePositionController.getDeltaPosition(Input.mousePosition);
 				
 				//動かした合計値を取得
-				powerSum += (float)diff.x;
+				powerSum += diff.x;
 				//何かしら動かしたらタイマーをカウント
 				if(diff.x > 0){
 					chageTime +=Time.deltaTime;
@@ -140,7 +140,7 @@ public class Hitter : MonoBehaviour {
 			transform.position = new Vector3(hitterPosition.x,transform.position.y,transform.position.z);
 			gapY = diff.y*0.045f;
 			//パワーの強さを値にする
-			powerSum = (float)(System.Math.Abs(powerSum));
+			powerSum = System.Math.Abs(powerSum);
 			// マウスを左クリック押し続けていた時間を反比例して初速度を出す
 			Attack = (powerSum)*(1-chageTime);
 			// A zero or negative value is raised to 0.1 so the tween time below stays positive.

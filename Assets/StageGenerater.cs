@@ -25,7 +25,7 @@ public class StageGenerater : MonoBehaviour {
 	private void createStage(){
 		// Advances before placing, so the first tile is at -28 + 1545 = 1517.
 		currentPosition.x = currentPosition.x + intervalX;
-		GameObject stageObj = Instantiate(stagePref,currentPosition,Quaternion.identity) as GameObject;
+		Instantiate(stagePref,currentPosition,Quaternion.identity);
 	}
 	
 	//次のステージを前の位置に移動させる
