@@ -19,7 +19,7 @@ public class Hitter : MonoBehaviour {
 	//マウスを動かした合計値
 	private float powerSum;
 	// マウスを左クリック押し続けている時間を取得
-	private float chageTime;
+	private float chargeTime;
 	//次のオブジェクトに移動した時のY放物線
 	private float gapY;
 	//Y軸の最初の速さ
@@ -62,7 +62,7 @@ public class Hitter : MonoBehaviour {
 					{	
 						//最新の力をリセット
 						powerSum = 0;
-						chageTime = 0;
+						chargeTime = 0;
 						//開始地点を登録
 						MousePositionController.setInitPosition(Input.mousePosition);
 					}
@@ -86,9 +86,9 @@ public class Hitter : MonoBehaviour {
 				powerSum += diff.x;
 				//何かしら動かしたらタイマーをカウント
 				if(diff.x > 0){
-					chageTime +=Time.deltaTime;
+					chargeTime +=Time.deltaTime;
 				}else{
-					chageTime = 0.0f;
+					chargeTime = 0.0f;
 					powerSum = 0;				
 				}
 			}
@@ -97,7 +97,7 @@ public class Hitter : MonoBehaviour {
 			if(Input.GetMouseButtonUp(0))
 			{
 				powerSum = 0;
-				chageTime = 0;
+				chargeTime = 0;
 			}
 		}
 	}
@@ -142,7 +142,7 @@ public class Hitter : MonoBehaviour {
 			//パワーの強さを値にする
 			powerSum = System.Math.Abs(powerSum);
 			// マウスを左クリック押し続けていた時間を反比例して初速度を出す
-			Attack = (powerSum)*(1-chageTime);
+			Attack = (powerSum)*(1-chargeTime);
 			// A zero or negative value is raised to 0.1 so the tween time below stays positive.
 			if(Attack <= 0){
 				Attack = 0.1f;

@@ -39,19 +39,19 @@ public class Player : MonoBehaviour {
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast(ray,out hit,110)){
 				// Any ray hit within 110 units counts, not only the stage.
-				transformePlayer(2);
+				transformPlayer(2);
 			}
 		}
 		//マウスの左クリックが離れたら
 		if(Input.GetMouseButtonUp(0))
 		{
-			transformePlayer(1);
+			transformPlayer(1);
 		}	
 	}
 	//ボールに当たった時
 	void hitStart(){
 		//ボールにヒットしたらplayerの画像が変わるメソッド
-		transformePlayer(2);
+		transformPlayer(2);
 		//ヒットしたら音を鳴らす
 		audio.PlayOneShot (shotClip);
 		//一度動かしたらチャージ音が聞こえないようにする
@@ -59,13 +59,13 @@ public class Player : MonoBehaviour {
 	}
 	
 	//プレイヤーの絵を変更するメソッド
-	private void transformePlayer(int changeTyoe){
-		// changeTyoe picks the texture by name, so only values with a matching Textures/player
+	private void transformPlayer(int changeType){
+		// changeType picks the texture by name, so only values with a matching Textures/player
 		// asset work.
-		Texture tex = Resources.Load("Textures/player"+changeTyoe) as Texture;
+		Texture tex = Resources.Load("Textures/player"+changeType) as Texture;
 		chara.renderer.material.mainTexture = tex;
 		//２の場合発射している状態なので変更をする
-		if(changeTyoe == 2){
+		if(changeType == 2){
 			//１度も動かしていない状態ならチャージ音を再生
 			if(!shotFlg){
 				audio.PlayOneShot (chargeClip);

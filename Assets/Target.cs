@@ -33,12 +33,12 @@ void OnTriggerEnter(Collider collision){
 			destroyFlg = true;
 			Score.score ++;
 			generaterObj.SendMessage("dispScore",Score.score);
-			targetDamege(targetObj);
+			targetDamage(targetObj);
 		}
 	}
 	
 	//パネルに当たった時無条件に始める
-	private void targetDamege(GameObject hitterObj){
+	private void targetDamage(GameObject hitterObj){
 		// The tag change stops this object being treated as an unhit target elsewhere.
 		gameObject.tag = "hitTarget";
 		if (GameLevel.gameLevel == 2){
@@ -47,7 +47,7 @@ void OnTriggerEnter(Collider collision){
 			gameObject.renderer.material.mainTexture = Resources.Load("Textures/CharaA/chara"+targetNo+"_b") as Texture;	
 		}
 		audio.Play ();
-		StartCoroutine(damege(hitterObj));
+		StartCoroutine(damage(hitterObj));
 	}
 
 	//次のポジションに移動するメソッド
@@ -66,7 +66,7 @@ void OnTriggerEnter(Collider collision){
 	/// <summary>
 	/// Shows the hit effect for 0.1 s at the hitter, using the second texture in renda mode.
 	/// </summary>
-	private IEnumerator damege(GameObject hitterObj){
+	private IEnumerator damage(GameObject hitterObj){
 		hitDamageObj.active = true;
 		if(GameLevel.rendaMode){		
 			hitDamageObj.renderer.material.mainTexture = damage_effect2;
