@@ -12,8 +12,8 @@ public class BgChanger : MonoBehaviour {
 		float width  = Screen.width;
 		// Only an exact 3:2 screen, e.g. height 640 and width 960, switches to bgPlane4s and sets
 		// the static flag.
-		float buff = 3*height / 2;
-		if (buff == width) {
+		float width3to2 = 3*height / 2;
+		if (width3to2 == width) {
 			bgPlane.active = false;
 			bgPlane4s.active = true;
 			tyoe4sFlg = true;

@@ -20,8 +20,8 @@ public class Stage : MonoBehaviour {
 	/// Fires when EndLine leaves this tile; the generator then moves it to the front.
 	/// </summary>
 	void OnTriggerExit(Collider collision){
-		GameObject targetObj = collision.gameObject;
-		if(targetObj.name == "EndLine"){
+		GameObject collisionObj = collision.gameObject;
+		if(collisionObj.name == "EndLine"){
 			generaterObj.SendMessage("nextStagePosition",gameObject);
 		}
 	}

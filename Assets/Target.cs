@@ -27,13 +27,13 @@ public class Target : MonoBehaviour {
 /// destroyFlg blocks repeat scoring from a second hitter contact until nextPosition clears it.
 /// </summary>
 void OnTriggerEnter(Collider collision){
-		GameObject targetObj = collision.gameObject;
-		if(targetObj.tag == "hitter" && !destroyFlg){
+		GameObject collisionObj = collision.gameObject;
+		if(collisionObj.tag == "hitter" && !destroyFlg){
 			//他のオブジェクトが入らないように衝突判定したらタグを変更
 			destroyFlg = true;
 			Score.score ++;
 			generaterObj.SendMessage("dispScore",Score.score);
-			targetDamage(targetObj);
+			targetDamage(collisionObj);
 		}
 	}
 	

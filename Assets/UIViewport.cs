@@ -22,13 +22,13 @@ public class UIViewport : MonoBehaviour
 	{
 		if (topLeft != null && bottomRight != null)
 		{
-			Vector3 temp = sourceCamera.WorldToScreenPoint(topLeft.position);
-			Vector3 bl = sourceCamera.WorldToScreenPoint(bottomRight.position);
+			Vector3 tl = sourceCamera.WorldToScreenPoint(topLeft.position);
+			Vector3 br = sourceCamera.WorldToScreenPoint(bottomRight.position);
 
 			// Normalized 0..1 viewport; y and height come from bottomRight because screen y grows
 			// upward.
-			Rect rect = new Rect(temp.x / Screen.width, bl.y / Screen.height,
-				(bl.x - temp.x) / Screen.width, (temp.y - bl.y) / Screen.height);
+			Rect rect = new Rect(tl.x / Screen.width, br.y / Screen.height,
+				(br.x - tl.x) / Screen.width, (tl.y - br.y) / Screen.height);
 
 			// Example: a viewport half the screen tall with fullSize 1 gets orthographic size 0.5.
 			float size = fullSize * rect.height;
