@@ -26,10 +26,10 @@ public class goodApp : MonoBehaviour {
 					btn_f = true;
 				}
 				if(Input.GetMouseButtonUp(0) && btn_f){
-					AndroidJavaClass c1 = new AndroidJavaClass("jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController");
-					AndroidJavaClass jc1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-					AndroidJavaObject jo1 = jc1.GetStatic<AndroidJavaObject>("currentActivity");
-					c1.CallStatic("show", jo1);
+					AndroidJavaClass pluginClass = new AndroidJavaClass("jp.basicinc.gamefeat.android.sdk.controller.GameFeatAppController");
+					AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
+					pluginClass.CallStatic("show", currentActivity);
 
 					// No scene loads here, so the texture and press flag must be reset by hand.
 					gameObject.renderer.material.mainTexture = offTexture;

@@ -25,11 +25,11 @@ public class ranking : MonoBehaviour {
 					btn_f = true;
 				}
 				if(Input.GetMouseButtonUp(0) && btn_f){
-					AndroidJavaClass c2 = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
-				    AndroidJavaClass jc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-					AndroidJavaObject jo2 = jc2.GetStatic<AndroidJavaObject>("currentActivity");
+					AndroidJavaClass pluginClass = new AndroidJavaClass("com.gogame.gamefeatscoreboardplugin.ScoreBoardAppPlugin");
+				    AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+					AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 					// The scoreboard call takes the current activity and a package name.
-					c2.CallStatic("showScoreBoard", jo2, "com.example.app");
+					pluginClass.CallStatic("showScoreBoard", currentActivity, "com.example.app");
 
 					// No scene loads here, so the texture and press flag must be reset by hand.
 					gameObject.renderer.material.mainTexture = offTexture;
