@@ -42,7 +42,7 @@ public static class Host {
 				Input.key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
 				break;
 			case "wait":
-				for (int frame = 0; frame < Math.Round(float.Parse(words[1]) * 30); frame++) Engine.Frame();
+				for (int frame = 0; frame < Math.Round(float.Parse(words[1]) / Time.deltaTime); frame++) Engine.Frame();
 				return;
 			case "show":
 				Show();
