@@ -5,7 +5,6 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class DigitsTests {
-	// Job 15.
 	[Fact]
 	public void DigitsRunRightToLeftAreReusedMovedAndCleared () {
 		Host.Begin(7, 1136, 640);

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of shared/jobs.md, played through the example's scenes and commands, then the rules
+// Each part of the game, played through the example's scenes and commands, then the rules
 // they rest on. Screen points are the README's.
 public class GameTests {
 	private StringWriter printed = new StringWriter();
